@@ -1,0 +1,10 @@
+namespace Dalrovik.Platform.Coroutines
+{
+	public enum RoutineState
+	{
+		Running,
+		Completed,
+		Failed,
+		Killed
+	}
+}

@@ -1,0 +1,37 @@
+// Stand-in for the Unity engine's Time, advanced by EngineHost.Frame.
+using System.Diagnostics;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		private static readonly Stopwatch clock = Stopwatch.StartNew();
+
+		public static float timeScale { get; set; } = 1f;
+		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float time { get; private set; }
+		public static float unscaledTime { get; private set; }
+		public static int frameCount { get; private set; }
+
+		public static float realtimeSinceStartup
+		{
+			get { return (float)clock.Elapsed.TotalSeconds; }
+		}
+
+		internal static void Advance(float unscaled)
+		{
+			frameCount++;
+			unscaledDeltaTime = unscaled;
+			deltaTime = unscaled * timeScale;
+			unscaledTime += unscaled;
+			time += deltaTime;
+		}
+
+		internal static void Reset()
+		{
+			timeScale = 1f;
+			deltaTime = unscaledDeltaTime = time = unscaledTime = 0f;
+		}
+	}
+}
