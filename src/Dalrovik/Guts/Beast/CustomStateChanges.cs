@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Dalrovik.Unity.Beast;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Guts.PTree;
 using Dalrovik.Guts.Beast.Games;

@@ -4,6 +4,7 @@ namespace Dalrovik.Guts.Beast.Profiles {
   using System;
   using System.Text;
   using Dalrovik.Guts.Beast.Core;
+  using Version = Dalrovik.Guts.Beast.Core.Version;
   using Thrift.Protocol;
   using Thrift.Transport;
 

@@ -1,0 +1,10 @@
+namespace Dalrovik.Guts.Beast
+{
+	/// <summary>
+	/// Why a request to the server failed for good.
+	/// </summary>
+	public enum ErrorCode
+	{
+		Unknown
+	}
+}
