@@ -1,6 +1,7 @@
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Guts.PTree;
 using Dalrovik.Guts.Beast.Games;
+using Dalrovik.Guts.Beast.Requests;
 using Dalrovik.Guts.Beast.Profiles;
 using Dalrovik.Guts.Beast.Accounts;
 using System.Security.Cryptography.X509Certificates;

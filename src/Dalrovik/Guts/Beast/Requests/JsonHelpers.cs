@@ -1,7 +1,7 @@
 using System.Text;
 using Newtonsoft.Json;
 
-namespace Dalrovik.Guts.PTree
+namespace Dalrovik.Guts.Beast.Requests
 {
 	/// <summary>
 	/// The JSON that state changes carry: UTF-8 text, in the form a PTree holds its values.
