@@ -13,8 +13,10 @@ namespace Example
 			var command = args.Length > 0 ? args[0] : string.Empty;
 			switch (command)
 			{
+			case "platform":
+				return PlatformRun.Run(args);
 			default:
-				Console.Error.WriteLine("usage: dotnet run --project example -- <command>");
+				Console.Error.WriteLine("usage: dotnet run --project example -- platform");
 				return 2;
 			}
 		}
