@@ -7,6 +7,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
+		private readonly Transform ownTransform;
 
 		public GameObject() : this("New Game Object")
 		{
@@ -26,13 +27,13 @@ namespace UnityEngine
 		{
 			this.name = name;
 			this.activeSelf = true;
-			var t = new Transform();
-			t.Attach(this);
+			ownTransform = new Transform();
+			ownTransform.Attach(this);
 			if (inScene)
 				AddToScene();
 		}
 
-		public Transform transform { get { return (Transform)components[0]; } }
+		public Transform transform { get { return ownTransform; } }
 
 		public int layer { get; set; }
 
