@@ -13,6 +13,8 @@ namespace Example
 			var command = args.Length > 0 ? args[0] : string.Empty;
 			switch (command)
 			{
+			case "modal":
+				return ModalRun.Run();
 			default:
 				Console.Error.WriteLine("usage: dotnet run --project example -- <command>");
 				return 2;

@@ -41,7 +41,9 @@ namespace UnityEngine
 			if (this is Behaviour)
 				((Behaviour)this).Teardown();
 			base.DestroyNow();
-			gameObject.components.Remove(this);
+			// The Transform stays first in the list: the GameObject reaches its parent through it.
+			if (!(this is Transform))
+				gameObject.components.Remove(this);
 		}
 	}
 }
