@@ -15,8 +15,10 @@ namespace Example
 			{
 			case "platform":
 				return PlatformRun.Run(args);
+			case "modal":
+				return ModalRun.Run();
 			default:
-				Console.Error.WriteLine("usage: dotnet run --project example -- platform");
+				Console.Error.WriteLine("usage: dotnet run --project example -- platform|modal");
 				return 2;
 			}
 		}
