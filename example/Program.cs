@@ -17,8 +17,10 @@ namespace Example
 				return PlatformRun.Run(args);
 			case "modal":
 				return ModalRun.Run();
+			case "scene":
+				return SceneRun.Run();
 			default:
-				Console.Error.WriteLine("usage: dotnet run --project example -- platform|modal");
+				Console.Error.WriteLine("usage: dotnet run --project example -- platform|modal|scene");
 				return 2;
 			}
 		}

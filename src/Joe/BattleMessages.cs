@@ -1,6 +1,5 @@
 using UnityEngine;
 using Dalrovik.Guts;
-using Dalrovik.Guts.Math;
 using Dalrovik.Guts.Messages;
 using Joe.Battle;
 

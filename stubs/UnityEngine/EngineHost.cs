@@ -10,6 +10,16 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		private static readonly List<Object> destroyQueue = new List<Object>();
+		internal static readonly Dictionary<string, GameObject> scenes = new Dictionary<string, GameObject>();
+
+		/// <summary>
+		/// HOST'S ENTRY: registers the objects of a scene under its name, for
+		/// Application.LoadLevelAdditive (the host builds them under an inactive object, as prefabs).
+		/// </summary>
+		public static void AddScene(string name, GameObject objects)
+		{
+			scenes[name] = objects;
+		}
 
 		/// <summary>
 		/// Runs one frame: advances Time, calls Start on behaviours that have not started, then
@@ -44,6 +54,7 @@ namespace UnityEngine
 				root.DestroyNow();
 			roots.Clear();
 			destroyQueue.Clear();
+			scenes.Clear();
 			Time.Reset();
 		}
 

@@ -79,6 +79,29 @@ namespace UnityEngine
 				b.Wake();
 		}
 
+		/// <summary>
+		/// The first active object of the name, nearest the top of the scene first; null if none.
+		/// </summary>
+		public static GameObject Find(string name)
+		{
+			var level = new List<GameObject>(EngineHost.roots);
+			while (level.Count > 0)
+			{
+				var next = new List<GameObject>();
+				foreach (var go in level)
+				{
+					if (!go.activeInHierarchy)
+						continue;
+					if (go.name == name)
+						return go;
+					foreach (var child in go.transform.children)
+						next.Add(child.gameObject);
+				}
+				level = next;
+			}
+			return null;
+		}
+
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));

@@ -1,0 +1,12 @@
+namespace Joe
+{
+	/// <summary>
+	/// The data of a card.
+	/// </summary>
+	public class CardData
+	{
+		public enum EffectType
+		{
+		}
+	}
+}

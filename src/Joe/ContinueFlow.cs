@@ -1,0 +1,9 @@
+namespace Joe.Battle
+{
+	/// <summary>
+	/// How play continues for a cost (GetContinueFlowMessage).
+	/// </summary>
+	public class ContinueFlow
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Joe
+{
+	/// <summary>
+	/// The widget showing the player's experience level.
+	/// </summary>
+	public class ExperienceLevelWidget : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Joe.Battle
+{
+	/// <summary>
+	/// What the player can attack.
+	/// </summary>
+	public interface ITargetable
+	{
+	}
+}

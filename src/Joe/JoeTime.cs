@@ -1,0 +1,9 @@
+namespace Joe
+{
+	/// <summary>
+	/// The game's clock, asked for with GetJoeTimeMessage.
+	/// </summary>
+	public class JoeTime
+	{
+	}
+}
