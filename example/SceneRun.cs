@@ -4,18 +4,25 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Dalrovik.Guts;
+using Dalrovik.Guts.Input;
 using Dalrovik.Guts.Larva;
 using Dalrovik.Guts.Messages;
 using Dalrovik.Guts.MultiScenes;
+using Dalrovik.Platform.Ads;
+using Dalrovik.Platform.Core;
+using Dalrovik.Platform.Fuse;
+using Dalrovik.Platform.Swrve;
 using Joe;
+using PlatformServices;
 
 namespace Example
 {
 	/// <summary>
-	/// J5, J6, J7: the game's scene as the engine would load it. A RootView (binding the Coroutines)
-	/// holds the level spline, the multi-scene loader behind its fade, the small components and a
-	/// listener of the messages sent; a "Level" scene with a second level spline is registered for
-	/// the multi-scene to load.
+	/// J1 to J7: the game's scene as the engine would load it, on the platform services the device
+	/// gives. A RootView (binding the Coroutines, the controllers, the modal prefabs) holds the
+	/// level spline, the multi-scene loader behind its fade, the small components, the A/B test, ads
+	/// and incentive scripts and a listener of the messages sent; a "Level" scene with a second level
+	/// spline and a "Loadout" scene with the loadout view are registered for the multi-scene to load.
 	/// </summary>
 	public static class SceneRun
 	{
@@ -31,6 +38,12 @@ namespace Example
 
 			[Message]
 			public void OnUIEvent(UIEventMessage message) { this.Received.Add(message); }
+
+			[Message]
+			public void OnABTestDataChanged(ABTestDataChangedMessage message) { this.Received.Add(message); }
+
+			[Message]
+			public void OnIncentivizedHeartReceived(IncentivizedHeartReceivedMessage message) { this.Received.Add(message); }
 		}
 
 		/// <summary>
@@ -50,6 +63,13 @@ namespace Example
 			public UIEventBehaviour UIEvent;
 			public NukeAnimators Animated;
 			public ScreenSplit Split;
+			public DataController Data;
+			public UserdataController Userdata;
+			public BattleController Battles;
+			public ABTestController ABTest;
+			public AdsController Ads;
+			public IncentivizedBurnerController Burner;
+			public IncentivizedHeartController Heart;
 		}
 
 		public static GameObject Make(string name, Transform parent, params Type[] components)
@@ -70,11 +90,23 @@ namespace Example
 		}
 
 		/// <summary>
+		/// The device's part: its platform services, registered before the scene starts.
+		/// </summary>
+		public static void RegisterServices()
+		{
+			ServiceRegistry.RegisterService<ISwrveService>(new SwrveService());
+			ServiceRegistry.RegisterService<IFuseService>(new FuseService());
+			ServiceRegistry.RegisterService<IAdsService>(new AdsService("startup_interstitial", "gameplay_interstitial"));
+			ServiceRegistry.RegisterService<IInformationService>(new InformationService());
+		}
+
+		/// <summary>
 		/// Builds the scene after EngineHost.Reset; it starts on the first frame.
 		/// </summary>
 		public static GameScene Build()
 		{
 			EngineHost.Reset();
+			RegisterServices();
 			var scene = new GameScene();
 
 			// The "Level" scene, as the engine would load it: a level with a spline of its own.
@@ -85,11 +117,20 @@ namespace Example
 			EngineHost.AddScene("Level", level);
 			scene.Map = ScriptableObject.CreateInstance<MultiSceneData>();
 			scene.Map.context = typeof(Context).FullName;
-			scene.Map.scenes = new List<Scene> { new Scene { name = "Level" } };
+			EngineHost.AddScene("Loadout", Make("Loadout", assets.transform, typeof(LoadoutView)));
+			scene.Map.scenes = new List<Scene> { new Scene { name = "Level" }, new Scene { name = "Loadout" } };
+
+			// The modal prefabs: the overlay and the extra-life dialog with its text and buttons.
+			var overlay = Make("Overlay", assets.transform, typeof(CanvasRenderer), typeof(ModalView));
+			var dialog = Make("ExtraLifeDialog", assets.transform, typeof(CanvasRenderer), typeof(ConfirmationDialogView)).GetComponent<ConfirmationDialogView>();
+			dialog.messageText = Make("Message", dialog.transform, typeof(Text)).GetComponent<Text>();
+			dialog.yesButton = Make("Yes", dialog.transform, typeof(Button)).GetComponent<Button>();
+			dialog.noButton = Make("No", dialog.transform, typeof(Button)).GetComponent<Button>();
 
 			var root = Make("Root", null, typeof(RootView));
 			root.layer = 5;
 			scene.Root = root.GetComponent<RootView>();
+			scene.Root.overlay = overlay.transform;
 			Make("UICamera", root.transform, typeof(Camera));
 			scene.Listener = Make("Listener", root.transform, typeof(Listener)).GetComponent<Listener>();
 
@@ -128,6 +169,28 @@ namespace Example
 
 			scene.Split = Make("Split", root.transform, typeof(ScreenSplit)).GetComponent<ScreenSplit>();
 			scene.Split.splitCamera = Make("SplitCamera", scene.Split.transform, typeof(Camera)).GetComponent<Camera>();
+
+			// The game's controllers and the A/B test, ads and incentive scripts, bound for injection.
+			var modals = Make("Modals", root.transform, typeof(Modals)).GetComponent<Modals>();
+			modals.extraLifeDialogView = dialog.gameObject;
+			var controllers = Make("Controllers", root.transform, typeof(BattleController), typeof(ABTestController), typeof(AdsController),
+				typeof(IncentivizedBurnerController), typeof(IncentivizedHeartController));
+			scene.Data = new DataController();
+			scene.Userdata = new UserdataController();
+			scene.Battles = controllers.GetComponent<BattleController>();
+			scene.ABTest = controllers.GetComponent<ABTestController>();
+			scene.Ads = controllers.GetComponent<AdsController>();
+			scene.Burner = controllers.GetComponent<IncentivizedBurnerController>();
+			scene.Heart = controllers.GetComponent<IncentivizedHeartController>();
+			scene.Root.Bind(new InputController());
+			scene.Root.Bind(new PauseController());
+			scene.Root.Bind(modals);
+			scene.Root.Bind(scene.Data);
+			scene.Root.Bind(scene.Userdata);
+			scene.Root.Bind(new AudioController());
+			scene.Root.Bind<IStatController>(new StatController(scene.Data));
+			scene.Root.Bind(scene.Battles);
+			scene.Root.Bind(scene.ABTest);
 			return scene;
 		}
 
@@ -142,6 +205,103 @@ namespace Example
 						method.Invoke(target, null);
 		}
 
+		/// <summary>
+		/// Runs the routine on the root's Coroutines, stepping frames until it is done.
+		/// </summary>
+		public static void RunToEnd(GameScene scene, System.Collections.IEnumerator routine)
+		{
+			var run = new Dalrovik.Platform.Coroutines.MethodRoutine(routine);
+			scene.Root.Coroutines.Add(run);
+			for (var frame = 0; frame < 100 && !run.Done; frame++)
+				EngineHost.Frame(0.05f);
+		}
+
+		/// <summary>
+		/// Clicks the button of the extra-life dialog once it is shown.
+		/// </summary>
+		private static System.Collections.IEnumerator AnswerDialog(GameScene scene, bool yes, List<string> texts)
+		{
+			ConfirmationDialogView dialog = null;
+			while (dialog == null || scene.Root.Transitioning)
+			{
+				dialog = scene.Root.GetComponentInChildren<ConfirmationDialogView>();
+				yield return null;
+			}
+			texts.Add(dialog.messageText.text);
+			(yes ? dialog.yesButton : dialog.noButton).onClick.Invoke();
+		}
+
+		public static BattleController.Battle Lose(GameScene scene)
+		{
+			var battle = scene.Battles.CurrentBattle;
+			scene.Listener.SendMessage(new GameOverMessage(GameController.LevelState.Lost, new ScoreController.BattleCompleteScoreState(), battle, false, 0, 3));
+			return battle;
+		}
+
+		public static BattleController.Battle Win(GameScene scene)
+		{
+			var battle = scene.Battles.CurrentBattle;
+			scene.Listener.SendMessage(new GameOverMessage(GameController.LevelState.Won, new ScoreController.BattleCompleteScoreState(), battle, false, 0, 0));
+			scene.Listener.SendMessage(new BattleCompletedMessage(battle, new ScoreController.BattleCompleteScoreState()));
+			return battle;
+		}
+
+		/// <summary>
+		/// Asks the heart controller as the game's end of battle would, answering its dialog.
+		/// </summary>
+		public static string QueryHeart(GameScene scene, bool yes, Action<bool> played)
+		{
+			var texts = new List<string>();
+			var answer = new Dalrovik.Platform.Coroutines.MethodRoutine(AnswerDialog(scene, yes, texts));
+			scene.Root.Coroutines.Add(answer);
+			RunToEnd(scene, scene.Heart.TryToQueryUser(scene.Root, played));
+			answer.Kill();
+			return texts.Count > 0 ? texts[0] : null;
+		}
+
+		/// <summary>
+		/// J1 to J4, after the multi-scene has loaded: the A/B values, the interstitials (and one
+		/// without a connection), battles lost and won with the heart's and the burner's videos.
+		/// </summary>
+		private static bool PlayIncentives(GameScene scene)
+		{
+			var ok = true;
+			Console.WriteLine(string.Format("A/B test: cohort \"{0}\", test \"{1}\", infinite continues {2}, health meter {3}",
+				scene.ABTest.CohortName, scene.ABTest.TestName, scene.ABTest.UseInfiniteContinues, scene.ABTest.UseHealthMeter));
+			ok &= Check("A/B values read back from Swrve after the refresh", scene.ABTest.CohortName == "cohort_b" && scene.ABTest.UseInfiniteContinues);
+
+			Console.WriteLine("interstitials:");
+			RunToEnd(scene, scene.Ads.ShowStartupInterstitial());
+			RunToEnd(scene, scene.Ads.ShowGameplayInterstitial());
+			ServiceRegistry.UnregisterService<IInformationService>();
+			Console.WriteLine("  without the device's information service:");
+			RunToEnd(scene, scene.Ads.ShowGameplayInterstitial());
+			ServiceRegistry.RegisterService<IInformationService>(new InformationService());
+
+			Console.WriteLine("heart: three losses of the first battle");
+			var hearts = 0;
+			var played = false;
+			for (var i = 0; i < 3; i++)
+				Console.WriteLine("  lost " + Lose(scene).Key + ", losses before the trigger " + scene.Userdata.TheUserdata.incentivizedHeart.failuresBeforeBattleTrigger);
+			var text = QueryHeart(scene, true, success => played = success);
+			foreach (IncentivizedHeartReceivedMessage message in scene.Listener.Received.FindAll(m => m is IncentivizedHeartReceivedMessage))
+				hearts += message.Hearts;
+			Console.WriteLine("  dialog: \"" + text + "\", yes clicked; video played " + played + ", hearts received " + hearts);
+			ok &= Check("the dialog offers 2 lives, the video plays and 2 hearts arrive", text == "EARN 2 EXTRA LIVES BY WATCHING A VIDEO" && played && hearts == 2 && !AudioListener.pause);
+
+			Console.WriteLine("burner: battles won");
+			var burner = scene.Userdata.TheUserdata.incentivizedBurner;
+			for (var i = 0; i < 6 && !scene.Burner.RewardAvailible; i++)
+				Console.WriteLine("  won " + Win(scene).Key + ", wins until the video " + burner.winsUntilTrigger);
+			var available = scene.Burner.RewardAvailible;
+			var burnerPlayed = false;
+			RunToEnd(scene, scene.Burner.ShowVideo(success => burnerPlayed = success));
+			Console.WriteLine("  video offered " + available + ", played " + burnerPlayed + ", new countdown " + burner.winsUntilTrigger);
+			scene.Listener.SendMessage(new StoreShownMessage());
+			ok &= Check("the burner video is offered after the countdown and starts a new one", available && burnerPlayed && burner.winsUntilTrigger >= 2 && !scene.Burner.RewardAvailible);
+			return ok;
+		}
+
 		private static bool Check(string what, bool ok)
 		{
 			Console.WriteLine((ok ? "  ok: " : "  FAILED: ") + what);
@@ -151,6 +311,10 @@ namespace Example
 		public static int Run()
 		{
 			var scene = Build();
+			EngineHost.Frame(0.05f);
+			// The remote's part: the A/B campaign's values arrive before the refresh reads them.
+			ServiceRegistry.GetService<ISwrveService>().AddResource("cohort_info", new Dictionary<string, string> { { "cohort_name", "cohort_b" }, { "test_name", "continues_test" } });
+			ServiceRegistry.GetService<ISwrveService>().AddResource("gameplay_variables", new Dictionary<string, string> { { "infinite_continues", "yes" }, { "new_healthbar", "no" } });
 			EngineHost.Frame(0.05f);
 			var ok = true;
 
@@ -209,6 +373,8 @@ namespace Example
 			ok &= Check("Nuke Animators: " + before + " animators, now " + scene.Animated.GetComponentsInChildren<Animator>().Length, scene.Animated.GetComponentsInChildren<Animator>().Length == 0);
 
 			ok &= Check("split camera square and disabled", scene.Split.splitCamera.aspect == 1f && !scene.Split.splitCamera.gameObject.activeSelf);
+
+			ok &= PlayIncentives(scene);
 
 			Console.WriteLine(ok ? "scene: ok" : "scene: FAILED");
 			return ok ? 0 : 1;

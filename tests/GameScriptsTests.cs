@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Dalrovik.Guts;
@@ -61,7 +62,7 @@ public class GameScriptsTests
 		Assert.True(routine.Done && routine.Exception == null);
 		Assert.Equal(0f, alphaAtLoad);
 		Assert.Equal(1f, scene.Transition.panel.GetAlpha());
-		var message = Assert.IsType<MultiSceneLoadedMessage>(Assert.Single(scene.Listener.Received));
+		var message = Assert.Single(scene.Listener.Received.OfType<MultiSceneLoadedMessage>());
 		Assert.NotNull(message.scenes.GetComponent<Context>());
 		Assert.Equal("Level", message.scenes.transform.GetChild(0).name);
 		// The bridge context set up the loaded scene's behaviours: its level spline is the current one.
@@ -87,7 +88,7 @@ public class GameScriptsTests
 		scene.UIEvent.GetComponent<Button>().onClick.Invoke();
 		scene.UIEvent.enabled = false;
 		scene.UIEvent.Click(false);
-		var message = Assert.IsType<UIEventMessage>(Assert.Single(scene.Listener.Received));
+		var message = Assert.Single(scene.Listener.Received.OfType<UIEventMessage>());
 		Assert.Same(scene.UIEvent.eventObject, message.EventObject);
 
 		SceneRun.ContextMenu(scene.Animated, "Nuke Animators");
@@ -104,6 +105,6 @@ public class GameScriptsTests
 
 		Assert.Contains("Panel is null or is invalid.", Log(() => EngineHost.Frame()));
 		Assert.True(routine.Done);
-		Assert.IsType<MultiSceneLoadedMessage>(Assert.Single(scene.Listener.Received));
+		Assert.Single(scene.Listener.Received.OfType<MultiSceneLoadedMessage>());
 	}
 }

@@ -58,7 +58,7 @@ namespace Joe
 
             if (DataController != null)
             {
-                DefaultData data = DataController.GetByType<DefaultData>();
+                DefaultData.DefaultData data = DataController.GetByType<DefaultData.DefaultData>();
 
                 if (data != null)
                 {

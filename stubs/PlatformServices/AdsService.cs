@@ -1,5 +1,6 @@
 // Stand-in for the interstitial ad SDK (not rebuilt): the tags it was given have an ad, which shows
 // with success; any other tag has none.
+using System;
 using System.Collections.Generic;
 using Dalrovik.Platform.Ads;
 using Dalrovik.Platform.Core;
@@ -19,6 +20,7 @@ namespace PlatformServices
 		{
 			var response = new ServiceResponse<AdsResponseCode>();
 			response.Fulfill(filled.Contains(tag) ? AdsResponseCode.Success : AdsResponseCode.NoAdAvailable);
+			Console.WriteLine("ads: interstitial " + tag + ": " + response.Code);
 			return response;
 		}
 	}

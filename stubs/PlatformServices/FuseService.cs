@@ -1,5 +1,6 @@
 // Stand-in for the Fuse rewarded-video SDK (not rebuilt): a preloaded ad is available and shows with
 // success, once; an ad not preloaded is not available.
+using System;
 using System.Collections.Generic;
 using Dalrovik.Platform.Core;
 using Dalrovik.Platform.Fuse;
@@ -12,7 +13,8 @@ namespace PlatformServices
 
 		public void PreloadAd(string adId)
 		{
-			loaded.Add(adId);
+			if (loaded.Add(adId))
+				Console.WriteLine("fuse: video " + adId + " preloaded");
 		}
 
 		public bool CheckForAds(string adId)
@@ -24,6 +26,7 @@ namespace PlatformServices
 		{
 			var response = new ServiceResponse<FuseResponseCode, float>();
 			response.Fulfill(loaded.Remove(adId) ? FuseResponseCode.Success : FuseResponseCode.NoAdAvailable);
+			Console.WriteLine("fuse: video " + adId + ": " + response.Code);
 			return response;
 		}
 	}
