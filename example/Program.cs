@@ -19,8 +19,10 @@ namespace Example
 				return ModalRun.Run();
 			case "scene":
 				return SceneRun.Run();
+			case "beast":
+				return BeastRun.Run(args);
 			default:
-				Console.Error.WriteLine("usage: dotnet run --project example -- platform|modal|scene");
+				Console.Error.WriteLine("usage: dotnet run --project example -- platform|modal|scene|beast [host:port]");
 				return 2;
 			}
 		}

@@ -52,14 +52,15 @@ namespace BestHTTP
 			client.SendAsync(message, token).ContinueWith(task =>
 			{
 				HTTPResponse response = null;
-				if (task.IsCompletedSuccessfully)
+				try
 				{
 					var data = task.Result.Content.ReadAsByteArrayAsync().Result;
 					response = new HTTPResponse((int)task.Result.StatusCode, data);
 				}
-				else if (!token.IsCancellationRequested)
+				catch (AggregateException e)
 				{
-					Exception = task.Exception != null ? task.Exception.GetBaseException() : new OperationCanceledException();
+					if (!token.IsCancellationRequested)
+						Exception = e.GetBaseException();
 				}
 				if (!token.IsCancellationRequested)
 					HTTPUpdateDelegator.Enqueue(() => callback(this, response));

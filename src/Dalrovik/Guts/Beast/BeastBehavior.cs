@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Net;
 using System.Collections.Generic;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Unity.Coroutines;
 using Dalrovik.Guts.Logging;
 using Dalrovik.Guts.Beast.Accounts;
 

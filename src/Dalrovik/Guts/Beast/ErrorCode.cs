@@ -5,6 +5,10 @@ namespace Dalrovik.Guts.Beast
 	/// </summary>
 	public enum ErrorCode
 	{
-		Unknown
+		Unknown,
+		BadRequest,
+		InternalError,
+		Unavailable,
+		NoConnection
 	}
 }

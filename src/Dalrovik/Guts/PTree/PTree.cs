@@ -32,6 +32,16 @@ namespace Dalrovik.Guts.PTree
 		}
 
 		/// <summary>
+		/// Writes the tree as JSON text holding one object, the form FromJsonStream reads.
+		/// </summary>
+		public void ToJsonStream(TextWriter writer)
+		{
+			var json = new JsonTextWriter(writer);
+			root.WriteTo(json);
+			json.Flush();
+		}
+
+		/// <summary>
 		/// Reads the value at the path as T; throws KeyNotFoundException when nothing is there.
 		/// </summary>
 		public T Get<T>(string path)

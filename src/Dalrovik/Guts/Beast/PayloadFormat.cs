@@ -1,0 +1,10 @@
+namespace Dalrovik.Guts.Beast
+{
+	/// <summary>
+	/// How a request body is encoded.
+	/// </summary>
+	public enum PayloadFormat
+	{
+		BINARY
+	}
+}
