@@ -14,7 +14,7 @@ public class GameScriptsTests
 	/// <summary>
 	/// What the action logs (Debug writes to the console).
 	/// </summary>
-	private static string Log(Action action)
+	internal static string Log(Action action)
 	{
 		var output = new StringWriter();
 		var (stdout, stderr) = (Console.Out, Console.Error);

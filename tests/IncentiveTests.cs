@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Dalrovik.Platform.Core;
 using Dalrovik.Platform.Swrve;
@@ -10,17 +9,6 @@ using Xunit;
 
 public class IncentiveTests
 {
-	private static string Log(Action action)
-	{
-		var output = new StringWriter();
-		var (stdout, stderr) = (Console.Out, Console.Error);
-		Console.SetOut(output);
-		Console.SetError(output);
-		try { action(); }
-		finally { Console.SetOut(stdout); Console.SetError(stderr); }
-		return output.ToString();
-	}
-
 	/// <summary>
 	/// The scene after its multi-scene (with the loadout) has loaded, as the game is when battles end;
 	/// afterSetup runs before the A/B test's refresh.
@@ -75,10 +63,10 @@ public class IncentiveTests
 	{
 		var scene = SceneRun.Build();
 		EngineHost.Frame();
-		Assert.Contains("ads: interstitial startup_interstitial: Success", Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowStartupInterstitial())));
+		Assert.Contains("ads: interstitial startup_interstitial: Success", GameScriptsTests.Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowStartupInterstitial())));
 
 		ServiceRegistry.UnregisterService<IInformationService>();
-		var offline = Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowGameplayInterstitial()));
+		var offline = GameScriptsTests.Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowGameplayInterstitial()));
 		Assert.Contains("Could not check internet connection", offline);
 		Assert.DoesNotContain("ads:", offline);
 	}
