@@ -4,7 +4,6 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Dalrovik.Guts;
-using Dalrovik.Guts.Input;
 using Dalrovik.Guts.Larva;
 using Dalrovik.Guts.Messages;
 using Dalrovik.Guts.MultiScenes;
@@ -19,10 +18,11 @@ namespace Example
 {
 	/// <summary>
 	/// J1 to J7: the game's scene as the engine would load it, on the platform services the device
-	/// gives. A RootView (binding the Coroutines, the controllers, the modal prefabs) holds the
-	/// level spline, the multi-scene loader behind its fade, the small components, the A/B test, ads
-	/// and incentive scripts and a listener of the messages sent; a "Level" scene with a second level
-	/// spline and a "Loadout" scene with the loadout view are registered for the multi-scene to load.
+	/// gives. The game's root view (binding the Coroutines, the controllers, the modal prefabs)
+	/// holds the level spline, the multi-scene loader behind its fade, the small components, the A/B
+	/// test, ads and incentive scripts and a listener of the messages sent; a "Level" scene with a
+	/// second level spline and a "Loadout" scene with the loadout view are registered for the
+	/// multi-scene to load.
 	/// </summary>
 	public static class SceneRun
 	{
@@ -63,8 +63,8 @@ namespace Example
 			public UIEventBehaviour UIEvent;
 			public NukeAnimators Animated;
 			public ScreenSplit Split;
-			public DataController Data;
-			public UserdataController Userdata;
+			public DataController Data { get { return this.Heart.DataController; } }
+			public UserdataController Userdata { get { return this.Heart.UserdataController; } }
 			public BattleController Battles;
 			public ABTestController ABTest;
 			public AdsController Ads;
@@ -127,7 +127,7 @@ namespace Example
 			dialog.yesButton = Make("Yes", dialog.transform, typeof(Button)).GetComponent<Button>();
 			dialog.noButton = Make("No", dialog.transform, typeof(Button)).GetComponent<Button>();
 
-			var root = Make("Root", null, typeof(RootView));
+			var root = Make("Root", null, typeof(GameRootView));
 			root.layer = 5;
 			scene.Root = root.GetComponent<RootView>();
 			scene.Root.overlay = overlay.transform;
@@ -170,27 +170,16 @@ namespace Example
 			scene.Split = Make("Split", root.transform, typeof(ScreenSplit)).GetComponent<ScreenSplit>();
 			scene.Split.splitCamera = Make("SplitCamera", scene.Split.transform, typeof(Camera)).GetComponent<Camera>();
 
-			// The game's controllers and the A/B test, ads and incentive scripts, bound for injection.
+			// The modal prefabs, the battles and the A/B test, ads and incentive scripts.
 			var modals = Make("Modals", root.transform, typeof(Modals)).GetComponent<Modals>();
 			modals.extraLifeDialogView = dialog.gameObject;
 			var controllers = Make("Controllers", root.transform, typeof(BattleController), typeof(ABTestController), typeof(AdsController),
 				typeof(IncentivizedBurnerController), typeof(IncentivizedHeartController));
-			scene.Data = new DataController();
-			scene.Userdata = new UserdataController();
 			scene.Battles = controllers.GetComponent<BattleController>();
 			scene.ABTest = controllers.GetComponent<ABTestController>();
 			scene.Ads = controllers.GetComponent<AdsController>();
 			scene.Burner = controllers.GetComponent<IncentivizedBurnerController>();
 			scene.Heart = controllers.GetComponent<IncentivizedHeartController>();
-			scene.Root.Bind(new InputController());
-			scene.Root.Bind(new PauseController());
-			scene.Root.Bind(modals);
-			scene.Root.Bind(scene.Data);
-			scene.Root.Bind(scene.Userdata);
-			scene.Root.Bind(new AudioController());
-			scene.Root.Bind<IStatController>(new StatController(scene.Data));
-			scene.Root.Bind(scene.Battles);
-			scene.Root.Bind(scene.ABTest);
 			return scene;
 		}
 
@@ -272,6 +261,9 @@ namespace Example
 
 			Console.WriteLine("interstitials:");
 			RunToEnd(scene, scene.Ads.ShowStartupInterstitial());
+			RunToEnd(scene, scene.Ads.ShowGameplayInterstitial());
+			Console.WriteLine("  without a connection:");
+			ServiceRegistry.RegisterService<IInformationService>(new InformationService { Connected = false });
 			RunToEnd(scene, scene.Ads.ShowGameplayInterstitial());
 			ServiceRegistry.UnregisterService<IInformationService>();
 			Console.WriteLine("  without the device's information service:");

@@ -104,6 +104,7 @@ public class GameScriptsTests
 		var routine = scene.Loader.Load(scene.Map);
 
 		Assert.Contains("Panel is null or is invalid.", Log(() => EngineHost.Frame()));
+		EngineHost.Frame(); // the frame at which the engine adds the levels
 		Assert.True(routine.Done);
 		Assert.Single(scene.Listener.Received.OfType<MultiSceneLoadedMessage>());
 	}

@@ -19,13 +19,10 @@ public class IncentiveTests
 		EngineHost.Frame();
 		if (afterSetup != null)
 			afterSetup(scene);
-		SceneRun.RunToEnd(scene, WaitFor(scene.Loader.Load(scene.Map)));
+		var load = scene.Loader.Load(scene.Map);
+		while (!load.Done)
+			EngineHost.Frame(0.05f);
 		return scene;
-	}
-
-	private static System.Collections.IEnumerator WaitFor(object routine)
-	{
-		yield return routine;
 	}
 
 	[Fact]
@@ -64,6 +61,11 @@ public class IncentiveTests
 		var scene = SceneRun.Build();
 		EngineHost.Frame();
 		Assert.Contains("ads: interstitial startup_interstitial: Success", GameScriptsTests.Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowStartupInterstitial())));
+
+		ServiceRegistry.RegisterService<IInformationService>(new PlatformServices.InformationService { Connected = false });
+		var disconnected = GameScriptsTests.Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowGameplayInterstitial()));
+		Assert.DoesNotContain("ads:", disconnected);
+		Assert.DoesNotContain("Could not check", disconnected);
 
 		ServiceRegistry.UnregisterService<IInformationService>();
 		var offline = GameScriptsTests.Log(() => SceneRun.RunToEnd(scene, scene.Ads.ShowGameplayInterstitial()));

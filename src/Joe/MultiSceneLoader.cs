@@ -31,15 +31,17 @@ namespace Joe
 			var transition = this.transition.GetInterface<IMultiSceneTransition>();
 			yield return transition.AnimateOut(this.delay);
 
+			foreach (var scene in multiScene.Scenes)
+				Application.LoadLevelAdditive(scene.name);
+			// The engine adds the levels at the next frame.
+			yield return null;
+
 			var bridge = Type.GetType(multiScene.Bridge, true);
 			var scenes = new GameObject(bridge.Name);
 			scenes.transform.SetParent(this.Context.transform, false);
 			scenes.AddComponent(bridge);
 			foreach (var scene in multiScene.Scenes)
-			{
-				Application.LoadLevelAdditive(scene.name);
 				GameObject.Find(scene.name).transform.SetParent(scenes.transform, false);
-			}
 			Loader.StartPrefab(scenes);
 
 			yield return transition.AnimateIn(this.delay);

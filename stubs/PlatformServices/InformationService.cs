@@ -1,19 +1,22 @@
-// Stand-in for the device's information SDK: "net.connected" comes from this machine's network
-// interfaces (one that is up and is not loopback).
-using System.Linq;
-using System.Net.NetworkInformation;
+// Stand-in for the device's information SDK: "net.connected" is the device's connection, a setting
+// of this stand-in (connected unless told otherwise), not this machine's network.
 using Dalrovik.Platform.Core;
 
 namespace PlatformServices
 {
 	public class InformationService : IInformationService
 	{
+		/// <summary>
+		/// Whether the device is connected; a run or test without a connection clears it.
+		/// </summary>
+		public bool Connected = true;
+
 		public bool Query(string key, out bool value)
 		{
 			value = false;
 			if (key != "net.connected")
 				return false;
-			value = NetworkInterface.GetAllNetworkInterfaces().Any(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
+			value = Connected;
 			return true;
 		}
 	}

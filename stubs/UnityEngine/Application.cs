@@ -5,18 +5,18 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>
-		/// Adds a copy of the scene's objects to the running scene, as one root object named after
-		/// the scene; a scene not registered is logged and nothing is loaded.
+		/// Adds a copy of the scene's objects to the running scene at the next frame, as Unity does,
+		/// as one root object named after the scene; a scene not registered is logged and nothing is
+		/// loaded.
 		/// </summary>
 		public static void LoadLevelAdditive(string name)
 		{
-			GameObject scene;
-			if (!EngineHost.scenes.TryGetValue(name, out scene))
+			if (!EngineHost.scenes.ContainsKey(name))
 			{
 				Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 				return;
 			}
-			Object.Instantiate(scene).name = name;
+			EngineHost.levelsToAdd.Add(name);
 		}
 	}
 }

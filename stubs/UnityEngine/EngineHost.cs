@@ -11,6 +11,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		private static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly Dictionary<string, GameObject> scenes = new Dictionary<string, GameObject>();
+		internal static readonly List<string> levelsToAdd = new List<string>();
 
 		/// <summary>
 		/// HOST'S ENTRY: registers the objects of a scene under its name, for
@@ -22,12 +23,16 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Runs one frame: advances Time, calls Start on behaviours that have not started, then
-		/// Update on every active and enabled behaviour, then destroys what Destroy queued.
+		/// Runs one frame: advances Time, adds the levels loaded since the last frame, calls Start on
+		/// behaviours that have not started, then Update on every active and enabled behaviour, then
+		/// destroys what Destroy queued.
 		/// </summary>
 		public static void Frame(float deltaTime = 1f / 60f)
 		{
 			Time.Advance(deltaTime);
+			foreach (var name in levelsToAdd.ToArray())
+				Object.Instantiate(scenes[name]).name = name;
+			levelsToAdd.Clear();
 			var behaviours = new List<Behaviour>();
 			foreach (var root in roots.ToArray())
 				behaviours.AddRange(BehavioursUnder(root, false));
@@ -55,6 +60,7 @@ namespace UnityEngine
 			roots.Clear();
 			destroyQueue.Clear();
 			scenes.Clear();
+			levelsToAdd.Clear();
 			Time.Reset();
 		}
 
