@@ -44,7 +44,7 @@ public class BezierSpline : BaseSpline
     /// <summary>
     /// The point at t (0..1) of a segment.
     /// </summary>
-    public Vector3 Evaluate(int segment, float t)
+    private Vector3 Evaluate(int segment, float t)
     {
         var p0 = this.Point(segment * 3);
         var p1 = this.Point(segment * 3 + 1);

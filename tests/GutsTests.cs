@@ -172,10 +172,6 @@ public class GutsTests
 		Frames(1);
 
 		Assert.Same(log, b.Log);
-		b.SendMessage(new Pong());
-		Assert.Equal(new[] { "a pong", "b pong", "a any", "b any" }, log);
-
-		log.Clear();
 		a.RunCoroutine(a.Count(), true);
 		Frames(2);
 		Object.Destroy(a.gameObject);

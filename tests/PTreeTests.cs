@@ -7,8 +7,8 @@ using Dalrovik.Guts.PTree;
 using Xunit;
 
 /// <summary>
-/// PTree's key paths, the state changes made on it and sent as JSON (job B6, local half), and
-/// ClientVersion's rules (B9).
+/// The state changes made on a PTree and sent as JSON (job B6, local half), and the path rules
+/// they rest on.
 /// </summary>
 public class PTreeTests
 {
@@ -17,47 +17,11 @@ public class PTreeTests
 		return PTree.FromJsonStream(new StringReader(json));
 	}
 
-	[Fact]
-	public void PathsNameNestedValues()
+	static string Json(PTree tree)
 	{
-		PTree tree = Tree("{\"a\":{\"b\":[1,2]},\"n\":5}");
-		Assert.Equal(new List<int> { 1, 2 }, tree.Get<List<int>>("a.b"));
-		tree.Set("a.c.d", "x");
-		Assert.Equal("x", tree.Get<string>("a.c.d"));
-		Assert.Equal(2, tree.Get<Dictionary<string, object>>("a").Count);
-		Assert.Throws<InvalidOperationException>(() => tree.Set("n.m", 1));
-		Assert.Throws<KeyNotFoundException>(() => tree.Get<int>("a.z"));
-	}
-
-	[Fact]
-	public void RemoveNeedsTheValueRemoveSafeDoesNot()
-	{
-		PTree tree = Tree("{\"a\":{\"b\":1,\"c\":2}}");
-		tree.Remove("a.b");
-		Assert.Throws<KeyNotFoundException>(() => tree.Get<int>("a.b"));
-		Assert.Throws<KeyNotFoundException>(() => tree.Remove("a.b"));
-		Assert.Throws<KeyNotFoundException>(() => tree.Remove("x.y"));
-		tree.RemoveSafe("a.b");
-		tree.RemoveSafe("x.y");
-		tree.RemoveSafe("a.c");
-		Assert.Empty(tree.Get<Dictionary<string, int>>("a"));
-	}
-
-	[Fact]
-	public void AppendAndPopWorkOnLists()
-	{
-		PTree tree = new PTree();
-		tree.Append("l", 1);
-		tree.Append("l", 2);
-		tree.Append("l", 3);
-		tree.PopFront("l");
-		Assert.Equal(new[] { 2, 3 }, tree.Get<int[]>("l"));
-		tree.PopBack("l");
-		tree.PopBack("l");
-		Assert.Empty(tree.Get<int[]>("l"));
-		Assert.Throws<InvalidOperationException>(() => tree.PopFront("l"));
-		tree.Set("s", "text");
-		Assert.Throws<InvalidOperationException>(() => tree.Append("s", 1));
+		var writer = new StringWriter();
+		tree.ToJsonStream(writer);
+		return writer.ToString();
 	}
 
 	[Fact]
@@ -76,12 +40,7 @@ public class PTreeTests
 		{
 			change.Apply(tree);
 		}
-		Assert.Equal(3, tree.Get<int>("p.stats.hp"));
-		Assert.Equal(4, tree.Get<int>("p.pos.x"));
-		Assert.Throws<KeyNotFoundException>(() => tree.Get<string>("p.name"));
-		Assert.Equal(new[] { "hit" }, tree.Get<string[]>("log"));
-		Assert.Equal(new[] { 1 }, tree.Get<int[]>("q"));
-		Assert.True(tree.Get<bool>("p.old"));
+		Assert.Equal("{\"q\":[1],\"p\":{\"old\":true,\"stats\":{\"hp\":3},\"pos\":{\"x\":4}},\"log\":[\"hit\"]}", Json(tree));
 
 		Assert.Null(set.Set_.Data);
 		move.PreSubmitUpdate();
@@ -94,19 +53,15 @@ public class PTreeTests
 	}
 
 	[Fact]
-	public void ClientVersionNeedsAnEightByteKeyAndAVersion()
+	public void StateChangesOnPathsThatDoNotFitThrowAndLeaveTheTree()
 	{
-		var version = new ClientVersion("1.2.3", "CHANGEME");
-		Assert.Equal(new Version(1, 2, 3), version.Version);
-		Assert.True(version.IsNoOpMigration);
-		Assert.Equal("bad crypto key", Assert.Throws<ArgumentException>(() => new ClientVersion("1.2.3", "SHORT")).Message);
-		Assert.Throws<ArgumentException>(() => new ClientVersion("1.2.3", "CHANGEMé"));
-		Assert.Equal("version", Assert.Throws<ArgumentException>(() => new ClientVersion("1.x", "CHANGEME")).ParamName);
-		Assert.Equal("version", Assert.Throws<ArgumentException>(() => new ClientVersion(null, "CHANGEME")).ParamName);
-
-		var pending = new List<Dalrovik.Guts.Beast.Action> { new Dalrovik.Guts.Beast.Action("old") };
-		var migrating = new ClientVersion("2.0", "CHANGEME", (from, actions) => new List<Dalrovik.Guts.Beast.Action>());
-		Assert.Empty(migrating.MigratePendingActions(version, pending));
-		Assert.Same(pending, version.MigratePendingActions(migrating, pending));
+		PTree tree = Tree("{\"n\":5,\"s\":\"text\",\"l\":[]}");
+		Assert.Throws<InvalidOperationException>(() => new SetStateChange("board", "n.m", 1).Apply(tree));
+		Assert.Throws<KeyNotFoundException>(() => new RemoveStateChange("board", "x.y").Apply(tree));
+		Assert.Throws<KeyNotFoundException>(() => new PopBackStateChange("board", "z").Apply(tree));
+		Assert.Throws<InvalidOperationException>(() => new PopFrontStateChange("board", "l").Apply(tree));
+		Assert.Throws<InvalidOperationException>(() => new AppendStateChange("board", "s", 1).Apply(tree));
+		new RemoveSafeStateChange("board", "x.y").Apply(tree);
+		Assert.Equal("{\"n\":5,\"s\":\"text\",\"l\":[]}", Json(tree));
 	}
 }

@@ -123,13 +123,15 @@ public class RoutineTests
 	{
 		var log = new List<string>();
 		var routines = new Routines();
+		var b = new MethodRoutine(Frames(3, log, "b"));
 		routines.Add(new MethodRoutine(Frames(1, log, "a")));
-		routines.Add(new MethodRoutine(Frames(3, log, "b")));
+		routines.Add(b);
 		routines.Update();
 		routines.Update();
 		Assert.Equal(new[] { "a0", "b0", "b1" }, log);
-		Assert.Equal(1, routines.Count);
 		routines.KillAll();
-		Assert.Equal(0, routines.Count);
+		routines.Update();
+		Assert.Equal(RoutineState.Killed, b.State);
+		Assert.Equal(3, log.Count);
 	}
 }

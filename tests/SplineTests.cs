@@ -41,9 +41,8 @@ public class SplineTests
 		itr = bent.GetIterator();
 		itr.SetOffsetPercent(0.5f);
 		var mid = itr.GetPosition();
-		Assert.Equal(bent.Evaluate(0, 0.5f).x, mid.x, 1);
-		Assert.Equal(bent.Evaluate(0, 0.5f).y, mid.y, 1);
-		Assert.Equal(new Vector3(2.5f, 5.5f, 0f), bent.Evaluate(0, 0.5f));
+		Assert.Equal(2.5f, mid.x, 1);
+		Assert.Equal(5.5f, mid.y, 1);
 
 		var host = new GameObject("level");
 		host.transform.localPosition = new Vector3(0, 0, 10);

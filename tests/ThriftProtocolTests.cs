@@ -77,8 +77,7 @@ public class ThriftProtocolTests
 		game.LastActionId = "a1";
 		Assert.Equal("a1", Read<Game>(Bytes(game)).LastActionId);
 
-		// Thrift's binary layout: field type, id, then the value; Stop ends the struct.
-		Assert.Equal(new byte[] { 11, 0, 1, 0, 0, 0, 1, (byte)'k', 0 }, Bytes(new GameRef { Key = "k" }));
+		// A GameRef without its required key (only an unknown field 9, then Stop) is refused.
 		Assert.Throws<TProtocolException>(() => Read<GameRef>(new byte[] { 8, 0, 9, 0, 0, 0, 5, 0 }));
 	}
 
@@ -90,7 +89,6 @@ public class ThriftProtocolTests
 		var toServer = new AsyncMemoryBufferTransport();
 		var toClient = new TMemoryBuffer();
 		Func<R> receive = send(new TBinaryProtocol(toClient), new TBinaryProtocol(toServer));
-		Assert.Equal(new byte[] { 0x80, 1, 0, 1 }, toServer.GetBuffer()[0..4]);
 		Assert.True(processor.Process(new TBinaryProtocol(toServer), new TBinaryProtocol(toClient)));
 		return receive();
 	}

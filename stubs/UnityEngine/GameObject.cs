@@ -17,12 +17,6 @@ namespace UnityEngine
 		{
 		}
 
-		public GameObject(string name, params Type[] components) : this(name, true)
-		{
-			foreach (var type in components)
-				AddComponent(type);
-		}
-
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
@@ -54,11 +48,13 @@ namespace UnityEngine
 		{
 			if (value == activeSelf)
 				return;
+			// Collected while still active: the behaviours that were enabled get OnDisable.
+			var enabled = EngineHost.BehavioursUnder(this, false);
 			activeSelf = value;
 			if (value)
 				Activate();
 			else
-				foreach (var b in EngineHost.BehavioursUnder(this, false))
+				foreach (var b in enabled)
 					EngineHost.SendMessage(b, "OnDisable");
 		}
 

@@ -5,11 +5,6 @@ namespace UnityEngine
 	{
 		private static System.Random generator = new System.Random();
 
-		public static void InitState(int seed)
-		{
-			generator = new System.Random(seed);
-		}
-
 		/// <summary>
 		/// A number in 0..1, both ends included.
 		/// </summary>
@@ -24,11 +19,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : generator.Next(min, max);
-		}
-
-		public static float Range(float min, float max)
-		{
-			return min + (max - min) * value;
 		}
 	}
 }

@@ -10,8 +10,6 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
 
 		public static float realtimeSinceStartup
@@ -24,14 +22,12 @@ namespace UnityEngine
 			frameCount++;
 			unscaledDeltaTime = unscaled;
 			deltaTime = unscaled * timeScale;
-			unscaledTime += unscaled;
-			time += deltaTime;
 		}
 
 		internal static void Reset()
 		{
 			timeScale = 1f;
-			deltaTime = unscaledDeltaTime = time = unscaledTime = 0f;
+			deltaTime = unscaledDeltaTime = 0f;
 		}
 	}
 }

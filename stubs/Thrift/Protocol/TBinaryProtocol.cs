@@ -106,18 +106,12 @@ namespace Thrift.Protocol
 		public override TMessage ReadMessageBegin()
 		{
 			int size = ReadI32();
-			if (size < 0)
+			if (((uint)size & VERSION_MASK) != VERSION_1)
 			{
-				if (((uint)size & VERSION_MASK) != VERSION_1)
-				{
-					throw new TProtocolException(TProtocolException.INVALID_DATA, "bad message version " + (uint)size);
-				}
-				string name = ReadString();
-				return new TMessage(name, (TMessageType)(size & 0xff), ReadI32());
+				throw new TProtocolException(TProtocolException.INVALID_DATA, "bad message version " + (uint)size);
 			}
-			string oldName = Encoding.UTF8.GetString(ReadBytes(size));
-			TMessageType type = (TMessageType)ReadByte();
-			return new TMessage(oldName, type, ReadI32());
+			string name = ReadString();
+			return new TMessage(name, (TMessageType)(size & 0xff), ReadI32());
 		}
 
 		public override void ReadMessageEnd()

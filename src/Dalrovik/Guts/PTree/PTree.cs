@@ -42,14 +42,6 @@ namespace Dalrovik.Guts.PTree
 		}
 
 		/// <summary>
-		/// Reads the value at the path as T; throws KeyNotFoundException when nothing is there.
-		/// </summary>
-		public T Get<T>(string path)
-		{
-			return find(path).ToObject<T>();
-		}
-
-		/// <summary>
 		/// Puts the value at the path, replacing what was there and making the objects on the way.
 		/// </summary>
 		public void Set(string path, object value)

@@ -11,8 +11,6 @@ namespace Dalrovik.Platform.Coroutines
 	{
 		private List<IRoutine> routines = new List<IRoutine>();
 
-		public int Count { get { return this.routines.Count; } }
-
 		public void Add(IRoutine routine)
 		{
 			this.routines.Add(routine);
