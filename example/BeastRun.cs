@@ -12,7 +12,7 @@ using PTree = Dalrovik.Guts.PTree.PTree;
 namespace Example
 {
 	/// <summary>
-	/// B1 to B9: a BeastBehavior whose Dev server is the game-server stand-in, and a caller script that
+	/// A BeastBehavior whose Dev server is the game-server stand-in, and a caller script that
 	/// makes the calls a game makes and prints each result.
 	/// </summary>
 	public static class BeastRun

@@ -9,7 +9,7 @@ using Dalrovik.Guts.Larva;
 namespace Example
 {
 	/// <summary>
-	/// G1 and G2: a RootView under an app context that binds the input and pause controllers; a
+	/// A RootView under an app context that binds the input and pause controllers; a
 	/// behaviour of the root shows a dialog modal whose settings reach its [Inject] property; the
 	/// modal animates in, stays until its button is clicked, animates out and is gone.
 	/// </summary>

@@ -17,7 +17,7 @@ using PlatformServices;
 namespace Example
 {
 	/// <summary>
-	/// J1 to J7: the game's scene as the engine would load it, on the platform services the device
+	/// The game's scene as the engine would load it, on the platform services the device
 	/// gives. The game's root view (binding the Coroutines, the controllers, the modal prefabs)
 	/// holds the level spline, the multi-scene loader behind its fade, the small components, the A/B
 	/// test, ads and incentive scripts and a listener of the messages sent; a "Level" scene with a
@@ -249,7 +249,7 @@ namespace Example
 		}
 
 		/// <summary>
-		/// J1 to J4, after the multi-scene has loaded: the A/B values, the interstitials (and one
+		/// After the multi-scene has loaded: the A/B values, the interstitials (and one
 		/// without a connection), battles lost and won with the heart's and the burner's videos.
 		/// </summary>
 		private static bool PlayIncentives(GameScene scene)

@@ -39,7 +39,8 @@ public class BeastTests
 		}
 	}
 
-	// B1 to B8, and B3's mistake: the example's caller script against the server stand-in over HTTP.
+	// The Beast client's calls, and NewGame before Login: the example's caller script against the
+	// server stand-in over HTTP.
 	[Fact]
 	public void TheBeastRunWorksAgainstTheServerStandIn()
 	{
@@ -107,7 +108,8 @@ public class BeastTests
 		return response.Status;
 	}
 
-	// B9: HTTP statuses and no connection as ServerResponseStatus; ClientVersion's checks.
+	// The Beast client's failures: HTTP statuses and no connection as ServerResponseStatus;
+	// ClientVersion's checks.
 	[Fact]
 	public void HttpOutcomesMapToResponseStatuses()
 	{
@@ -204,7 +206,8 @@ public class BeastTests
 		return routine;
 	}
 
-	// B9: a failed body ends its requests with an error; unavailability is retried, waiting longer each time.
+	// The Beast client's failures: a failed body ends its requests with an error; unavailability is
+	// retried, waiting longer each time.
 	[Fact]
 	public void FailedBodiesEndTheirRequestsOrAreSentAgain()
 	{
@@ -249,7 +252,7 @@ public class BeastTests
 		return calls;
 	}
 
-	// B6's rules: actions are written when sent (values serialized then, each call with the last action id
+	// An action's rules: actions are written when sent (values serialized then, each call with the last action id
 	// the call before it left), and Flush ends once they are answered.
 	[Fact]
 	public void ActionsAreWrittenWhenSentAndFlushWaitsForThem()

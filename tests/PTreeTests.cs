@@ -7,7 +7,7 @@ using Dalrovik.Guts.PTree;
 using Xunit;
 
 /// <summary>
-/// The state changes made on a PTree and sent as JSON (job B6, local half), and the path rules
+/// The state changes made on a PTree and sent as JSON, and the path rules
 /// they rest on.
 /// </summary>
 public class PTreeTests

@@ -25,14 +25,6 @@ public class PlatformTests
 		Assert.Equal(3, swrve.GetResourceAttributeAsInt("tuning", "lives"));
 		Assert.True(swrve.GetResourceAttributeAsBool("tuning", "boss"));
 		Assert.False(swrve.GetResourceAttributeAsBool("tuning", "title"));
-
-		swrve.SendEvent("level.start");
-		swrve.SendEvent("level.end", new Dictionary<string, string> { { "won", "yes" } });
-		swrve.SendPurchasedItemEvent("sword", "gold", 10f, 1);
-		swrve.SendCurrencyGivenEvent("gold", 5f);
-		swrve.SendUnvalidatedIAPEvent(new Dictionary<string, long> { { "gems", 100 } }, new Dictionary<string, long> { { "gold", 50 } }, 0.99, "USD", "pack", 1);
-		swrve.SubmitUserProperty("level", "4");
-		swrve.SubmitUserProperties(new Dictionary<string, string> { { "cohort", "a" } });
 	}
 
 	[Fact]

@@ -14,7 +14,7 @@ using Thrift.Transport;
 using Xunit;
 
 /// <summary>
-/// The generated types and services over the Thrift binary protocol (job B10).
+/// The generated types and services over the Thrift binary protocol.
 /// </summary>
 public class ThriftProtocolTests
 {
@@ -45,7 +45,7 @@ public class ThriftProtocolTests
 		yield return new object[] { new Dalrovik.Guts.Beast.Action("move",
 			new Dalrovik.Guts.Beast.SetStateChange("board", "a.b", 1), new Dalrovik.Guts.Beast.RemoveStateChange("board", "x", "y"),
 			new Dalrovik.Guts.Beast.SetMultiStateChange("board", "a", "b", 2), new Dalrovik.Guts.Beast.PopFrontStateChange("board", "l")) };
-		yield return new object[] { new GetWorksheetResponse("sheet", new Dictionary<string, string> { { "A1", "x" }, { "B2", "y" } }, Time()) };
+		yield return new object[] { new GetWorksheetResponse("sheet", new Dictionary<string, string> { { "A1", "x" }, { "C3", "y" } }, Time()) };
 		yield return new object[] { new MatchmakingRequest(1, 10, 5) { ResultsCursor = new byte[] { 1, 2 } } };
 		yield return new object[] { new Player { Game = new GameRef { Key = "g1" }, Rank = 3 } };
 	}
