@@ -27,7 +27,7 @@ public class SplineUtil
         if (idx < 0)
         {
             // C# % keeps the sign of idx, so adding len maps it forward: idx -1, len 4 gives 3.
-            idx = len + (idx % len);
+            idx = (len + (idx % len)) % len;
         }
         else if (idx >= len - 1)
         {

@@ -10,6 +10,7 @@ public class SplineTests
 		Assert.Equal(0, SplineUtil.ClampIndex(-3, 4));
 		Assert.Equal(3, SplineUtil.ClampIndex(9, 4));
 		Assert.Equal(3, SplineUtil.WrapIndex(-1, 4));
+		Assert.Equal(0, SplineUtil.WrapIndex(-4, 4));
 		Assert.Equal(1, SplineUtil.WrapIndex(5, 4));
 	}
 

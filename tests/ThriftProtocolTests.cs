@@ -81,6 +81,18 @@ public class ThriftProtocolTests
 		Assert.Throws<TProtocolException>(() => Read<GameRef>(new byte[] { 8, 0, 9, 0, 0, 0, 5, 0 }));
 	}
 
+	[Fact]
+	public void StructsReadBackSeparatelyCompareTheirListsByElement()
+	{
+		var account = new Account(new AccountRef("d", "install"), Time(), Time(), "Joe", new DeviceInfo { Name = "box", Idfa = "i", Os = "linux" },
+			new LocaleInfo { TimeZone = "UTC", CountryCode = "US", LanguageCode = "en" }) { ObjectReferences = new List<ServiceObjectRef> { new ServiceObjectRef("games", "g", "7") } };
+		byte[] bytes = Bytes(account);
+		Assert.Equal(Read<Account>(bytes), Read<Account>(bytes));
+		var request = new NewGameRequest(new NewProfileRequest { ProfileDisplayName = "Joe", ClientVersion = new Dalrovik.Guts.Beast.Core.Version(1, 2, 3) }) { IncludeObjects = new List<string> { "board" } };
+		bytes = Bytes(request);
+		Assert.Equal(Read<NewGameRequest>(bytes), Read<NewGameRequest>(bytes));
+	}
+
 	/// <summary>
 	/// Runs one call: the client writes it, the processor answers, the client reads the answer.
 	/// </summary>

@@ -114,8 +114,7 @@ namespace UnityTest
             private byte[] ReadConvertedNumber(int size)
             {
                 var value = new byte[size];
-                // A single Read call is trusted to fill the buffer; short reads are not retried.
-                _stream.Read(value, 0, value.Length);
+                _stream.ReadExactly(value, 0, value.Length);
                 if (BitConverter.IsLittleEndian)
                     Array.Reverse(value);
                 return value;
@@ -136,7 +135,7 @@ namespace UnityTest
                 int count = 0;
                 ((ITransferInterface)this).Transfer(ref count);
                 var bytes = new byte[count];
-                _stream.Read(bytes, 0, count);
+                _stream.ReadExactly(bytes, 0, count);
                 val = Encoding.BigEndianUnicode.GetString(bytes);
             }
         }

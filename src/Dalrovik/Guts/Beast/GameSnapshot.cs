@@ -35,9 +35,7 @@ namespace Dalrovik.Guts.Beast
         {
             using ( var stream = new System.IO.MemoryStream( obj.EncodedPTree ) )
             {
-                // Uses the platform default encoding, so the decoded text can differ between
-                // platforms for non-ASCII bytes.
-                using ( var reader = new System.IO.StreamReader( stream, System.Text.Encoding.Default ) )
+                using ( var reader = new System.IO.StreamReader( stream, System.Text.Encoding.UTF8 ) )
                 {
                     var ptree = PTree.PTree.FromJsonStream( reader );
                     // The tree is replaced, so any earlier reference to Data keeps pointing at the

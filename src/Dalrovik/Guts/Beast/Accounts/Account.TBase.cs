@@ -220,7 +220,7 @@ namespace Dalrovik.Guts.Beast.Accounts
         && System.Object.Equals(DisplayName, other.DisplayName)
         && System.Object.Equals(DeviceInfo, other.DeviceInfo)
         && System.Object.Equals(LocaleInfo, other.LocaleInfo)
-        && System.Object.Equals(ObjectReferences, other.ObjectReferences);
+        && TCollections.Equals(ObjectReferences, other.ObjectReferences);
     }
 
     public override int GetHashCode() {
@@ -232,7 +232,7 @@ namespace Dalrovik.Guts.Beast.Accounts
         hashcode = (hashcode * 397) ^ DisplayName.GetHashCode();
         hashcode = (hashcode * 397) ^ DeviceInfo.GetHashCode();
         hashcode = (hashcode * 397) ^ LocaleInfo.GetHashCode();
-        hashcode = (hashcode * 397) ^ (ObjectReferences == null ? 0 : ObjectReferences.GetHashCode());
+        hashcode = (hashcode * 397) ^ (ObjectReferences == null ? 0 : TCollections.GetHashCode(ObjectReferences));
       }
       return hashcode;
     }

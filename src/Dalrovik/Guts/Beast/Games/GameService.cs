@@ -1098,8 +1098,7 @@ namespace Dalrovik.Guts.Beast.Games
       }
 
       /// <summary>
-      /// AccountRefs is compared element by element through TCollections. IncludeObjects uses
-      /// Object.Equals, which for a List is reference equality.
+      /// AccountRefs and IncludeObjects are compared element by element through TCollections.
       /// </summary>
       public override bool Equals(object that) {
         var other = that as GetLinkedGames_args;
@@ -1107,7 +1106,7 @@ namespace Dalrovik.Guts.Beast.Games
         if (ReferenceEquals(this, other)) return true;
         return Thrift.Collections.TCollections.Equals(AccountRefs, other.AccountRefs)
           && global::System.Object.Equals(ClientVersion, other.ClientVersion)
-          && global::System.Object.Equals(IncludeObjects, other.IncludeObjects);
+          && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects);
       }
 
       /// <summary>
@@ -1120,7 +1119,7 @@ namespace Dalrovik.Guts.Beast.Games
         unchecked {
           hashcode = (hashcode * 397) ^ ((AccountRefs == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(AccountRefs));
           hashcode = (hashcode * 397) ^ ((ClientVersion == null) ? 0 : ClientVersion.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : IncludeObjects.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(IncludeObjects));
         }
         return hashcode;
       }
@@ -1425,7 +1424,7 @@ namespace Dalrovik.Guts.Beast.Games
       }
 
       /// <summary>
-      /// IncludeObjects is compared by reference, as in GetLinkedGames_args.
+      /// IncludeObjects is compared element by element, as in GetLinkedGames_args.
       /// </summary>
       public override bool Equals(object that) {
         var other = that as GetGame_args;
@@ -1433,7 +1432,7 @@ namespace Dalrovik.Guts.Beast.Games
         if (ReferenceEquals(this, other)) return true;
         return global::System.Object.Equals(ClientVersion, other.ClientVersion)
           && global::System.Object.Equals(Game, other.Game)
-          && global::System.Object.Equals(IncludeObjects, other.IncludeObjects);
+          && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects);
       }
 
       /// <summary>
@@ -1444,7 +1443,7 @@ namespace Dalrovik.Guts.Beast.Games
         unchecked {
           hashcode = (hashcode * 397) ^ ((ClientVersion == null) ? 0 : ClientVersion.GetHashCode());
           hashcode = (hashcode * 397) ^ ((Game == null) ? 0 : Game.GetHashCode());
-          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : IncludeObjects.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(IncludeObjects));
         }
         return hashcode;
       }
@@ -1741,7 +1740,7 @@ namespace Dalrovik.Guts.Beast.Games
       }
 
       /// <summary>
-      /// Games is compared element by element. IncludeObjects is compared by reference.
+      /// Games and IncludeObjects are compared element by element.
       /// </summary>
       public override bool Equals(object that) {
         var other = that as GetGames_args;
@@ -1749,7 +1748,7 @@ namespace Dalrovik.Guts.Beast.Games
         if (ReferenceEquals(this, other)) return true;
         return global::System.Object.Equals(ClientVersion, other.ClientVersion)
           && Thrift.Collections.TCollections.Equals(Games, other.Games)
-          && global::System.Object.Equals(IncludeObjects, other.IncludeObjects);
+          && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects);
       }
 
       /// <summary>
@@ -1760,7 +1759,7 @@ namespace Dalrovik.Guts.Beast.Games
         unchecked {
           hashcode = (hashcode * 397) ^ ((ClientVersion == null) ? 0 : ClientVersion.GetHashCode());
           hashcode = (hashcode * 397) ^ ((Games == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(Games));
-          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : IncludeObjects.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(IncludeObjects));
         }
         return hashcode;
       }
@@ -2075,7 +2074,7 @@ namespace Dalrovik.Guts.Beast.Games
       }
 
       /// <summary>
-      /// Profiles is compared element by element. IncludeObjects is compared by reference.
+      /// Profiles and IncludeObjects are compared element by element.
       /// </summary>
       public override bool Equals(object that) {
         var other = that as GetGamesFromProfiles_args;
@@ -2083,7 +2082,7 @@ namespace Dalrovik.Guts.Beast.Games
         if (ReferenceEquals(this, other)) return true;
         return global::System.Object.Equals(ClientVersion, other.ClientVersion)
           && Thrift.Collections.TCollections.Equals(Profiles, other.Profiles)
-          && global::System.Object.Equals(IncludeObjects, other.IncludeObjects);
+          && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects);
       }
 
       /// <summary>
@@ -2094,7 +2093,7 @@ namespace Dalrovik.Guts.Beast.Games
         unchecked {
           hashcode = (hashcode * 397) ^ ((ClientVersion == null) ? 0 : ClientVersion.GetHashCode());
           hashcode = (hashcode * 397) ^ ((Profiles == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(Profiles));
-          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : IncludeObjects.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((IncludeObjects == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(IncludeObjects));
         }
         return hashcode;
       }

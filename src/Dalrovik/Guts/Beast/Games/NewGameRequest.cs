@@ -110,7 +110,7 @@ public class NewGameRequest : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBa
     if (other == null) return false;
     if (ReferenceEquals(this, other)) return true;
     return ((ProfileRequest == other.ProfileRequest) || ((ProfileRequest != null) && (ProfileRequest.Equals(other.ProfileRequest))))
-      && ((IncludeObjects == other.IncludeObjects) || ((IncludeObjects != null) && (IncludeObjects.Equals(other.IncludeObjects))));
+      && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects);
   }
 
   /// <summary>
@@ -120,7 +120,7 @@ public class NewGameRequest : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBa
     int hashcode = 0;
     unchecked {
       hashcode = (hashcode * 397) ^ (ProfileRequest.GetHashCode());
-      hashcode = (hashcode * 397) ^ (IncludeObjects == null ? 0 : IncludeObjects.GetHashCode());
+      hashcode = (hashcode * 397) ^ (IncludeObjects == null ? 0 : Thrift.Collections.TCollections.GetHashCode(IncludeObjects));
     }
     return hashcode;
   }

@@ -149,7 +149,7 @@ namespace Dalrovik.Guts.Beast.GoogleAPI
     public override string ToString()
     {
       var __sb = new System.Text.StringBuilder("GetWorksheetResponse(");
-      __sb.Append(", Title: ");
+      __sb.Append("Title: ");
       __sb.Append(Title);
       __sb.Append(", Sheets: ");
       __sb.Append(Sheets);
