@@ -40,7 +40,7 @@ namespace Dalrovik.Guts.Beast.Profiles {
 
     #endregion
 
-    #region TBase2 Methods
+    #region TBase Methods
 
     /// <summary>
     /// Fields arrive in any order; unknown IDs or mismatched types are skipped so newer peers stay

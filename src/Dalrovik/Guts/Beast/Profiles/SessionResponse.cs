@@ -36,7 +36,7 @@ namespace Dalrovik.Guts.Beast.Profiles {
 
     #endregion
 
-    #region TBase2 Methods
+    #region TBase Methods
 
     /// <summary>
     /// Same tolerant read as ProfileSession: unknown or mistyped fields are skipped, and both

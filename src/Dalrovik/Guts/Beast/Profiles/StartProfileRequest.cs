@@ -31,7 +31,7 @@ namespace Dalrovik.Guts.Beast.Profiles {
 
     #endregion
 
-    #region TBase2 Methods
+    #region TBase Methods
 
     /// <summary>
     /// Ref and ClientVersion must both arrive as structs; a wrong type is skipped and then reported
