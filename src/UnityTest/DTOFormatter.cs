@@ -97,7 +97,7 @@ namespace UnityTest
                 // bytes. "ab" becomes 00 00 00 04 00 61 00 62. A null string throws here.
                 var bytes = Encoding.BigEndianUnicode.GetBytes(val);
                 var count = bytes.Length;
-                ((ITransferInterface)this).Transfer(ref count);
+                Transfer(ref count);
                 _stream.Write(bytes, 0, bytes.Length);
             }
         }
@@ -133,7 +133,7 @@ namespace UnityTest
             public void Transfer(ref string val)
             {
                 int count = 0;
-                ((ITransferInterface)this).Transfer(ref count);
+                Transfer(ref count);
                 var bytes = new byte[count];
                 _stream.ReadExactly(bytes, 0, count);
                 val = Encoding.BigEndianUnicode.GetString(bytes);

@@ -56,7 +56,7 @@ namespace UnityEngine
 					RemapFields((Component)pair.Value, map);
 			clone.AddToScene();
 			clone.Activate();
-			return go != null ? (Object)clone : map[component];
+			return go != null ? clone : map[component];
 		}
 
 		private static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)

@@ -79,7 +79,7 @@ namespace Dalrovik.Guts.Beast
 			var baseActions = new List<Dalrovik.Guts.Beast.Games.Action>();
 			foreach (Action a in actions)
 			{
-				baseActions.Add((Dalrovik.Guts.Beast.Games.Action)a);
+				baseActions.Add(a);
 			}
 			// LastActionId is passed as a delegate so the id is read when the request is built,
 			// not now; queued calls then chain on the id the previous one stored.
