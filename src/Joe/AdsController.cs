@@ -26,8 +26,7 @@ namespace Joe
         {
             get
             {
-                IAdsService adsService = Dalrovik.Platform.Core.ServiceRegistry.GetService<IAdsService>();
-                return adsService;
+                return Dalrovik.Platform.Core.ServiceRegistry.GetService<IAdsService>();
             }
         }
 

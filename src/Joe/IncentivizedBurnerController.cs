@@ -142,8 +142,7 @@ namespace Joe
         private bool HasCompletedBattleTrigger()
         {
             // m_defaults must be set in Setup; if default data was missing, this throws.
-            bool completed = BattleController.IsBattleCompleted(m_defaults.battleTrigger.zone, m_defaults.battleTrigger.depth, m_defaults.battleTrigger.node);
-            return completed;
+            return BattleController.IsBattleCompleted(m_defaults.battleTrigger.zone, m_defaults.battleTrigger.depth, m_defaults.battleTrigger.node);
         }
 
 		private bool HasCompletedTriggers()

@@ -271,8 +271,7 @@ namespace Joe
             // 3 entries, 5 failures read index 2. An empty table makes the index -1.
             count = Mathf.Clamp(count, 0, (m_defaults.failedChances.Length - 1));
 
-            float chance = m_defaults.failedChances[count];
-            return chance;
+            return m_defaults.failedChances[count];
         }
         #endregion
 

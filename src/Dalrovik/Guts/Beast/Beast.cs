@@ -71,8 +71,7 @@ namespace Dalrovik.Guts.Beast
 			var classMethodId = typeof(T).GetMethod("Id", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Invoke(null, null) as string;
 			if (services.ContainsKey(classMethodId))
 			{
-				var serv = services[classMethodId];
-				return (T)serv;
+				return (T)services[classMethodId];
 			}
 
 			var newServ = serviceRegistry.CreateService(classMethodId, worker, Environment, accountProviders);

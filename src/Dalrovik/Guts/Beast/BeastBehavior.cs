@@ -111,8 +111,7 @@ namespace Dalrovik.Guts.Beast
 			switch (serverEnvironment)
 			{
 			case ServerEnvironment.Localhost:
-				var MachineName = System.Net.Dns.GetHostName();
-				endpoint = string.Format("http://{0}:{1}/beast",MachineName, LocalhostServerPort);
+				endpoint = string.Format("http://{0}:{1}/beast", System.Net.Dns.GetHostName(), LocalhostServerPort);
 				break;
 			case ServerEnvironment.Dev:
 				endpoint = string.Format("http://{0}/beast", DevServerURL );

@@ -11,8 +11,7 @@ namespace Dalrovik.Platform.Core
 			get
 			{
 				// Native call on every read; the result is never cached.
-				int intResult = BFFilesystemExternalStorageAvailable();
-				return intResult.ToBool();
+				return BFFilesystemExternalStorageAvailable().ToBool();
 			}
 		}
 

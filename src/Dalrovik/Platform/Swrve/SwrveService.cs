@@ -131,9 +131,8 @@ namespace Dalrovik.Platform.Swrve
 
         public bool GetResourceAttributeAsBool(string resourceName, string attributeName)
         {
-            var result = BFSwrveGetResourceAttributeAsBool(resourceName, attributeName);
             // The native side returns the bool as an int; ToBool turns it back into a bool.
-            return result.ToBool();
+            return BFSwrveGetResourceAttributeAsBool(resourceName, attributeName).ToBool();
         }
 
         [MonoPInvokeCallback(typeof(OnResponseDelegate))]
