@@ -38,9 +38,9 @@ namespace Dalrovik.Guts.Beast{
 
 		/// apply a given action a shadow copy of a PTree
 		public override void Apply(Dalrovik.Guts.PTree.PTree ptree) {
-			foreach(var action in SetMulti.Changes) {
+			foreach(var arg in SetMulti.Changes) {
 				// The full path is base, a dot, then the key: "a" and "b.c" give "a.b.c".
-				ptree.Set(SetMulti.BaseKeyPath + "." + action.KeyPath, (action as KeyValue).Value);
+				ptree.Set(SetMulti.BaseKeyPath + "." + arg.KeyPath, (arg as KeyValue).Value);
 			}
 		}
 
