@@ -100,8 +100,7 @@ namespace Thrift.Protocol
 		}
 
 		/// <summary>
-		/// Takes the strict header, and the old one that starts with the name's length and has the type in a
-		/// byte after the name.
+		/// Takes the strict header only: the version with the type in its low byte, the name, the sequence id.
 		/// </summary>
 		public override TMessage ReadMessageBegin()
 		{
